@@ -1,0 +1,105 @@
+using UnityEngine;
+
+public class DtH_pFrozenBirds : MonoBehaviour {
+	public float fInitPowerupDuration;
+	public float fPowerupDuration;
+
+	float fInitAlpha = 1.0f;
+	float fFadeSpeed = 0.65f;
+
+	DtH_DayNight DnTime;
+
+	GameObject[] GoBirds;
+	GameObject[] GoBirdWings;
+	GameObject[] GoParticles;
+
+	GameObject[] GoDuplicate;
+
+	void Awake() {
+		// The tag searched is "pMoreBirds", so copies are counted by that tag and not by this
+		// class.
+		GoDuplicate = GameObject.FindGameObjectsWithTag("pMoreBirds");
+
+		// A second pick-up while one is active gives every copy, this one included, a fresh full
+		// duration, then swaps this script for DtH_BlankPowerup so only the first copy keeps
+		// running.
+		if(GoDuplicate.Length >= 2) {
+			foreach(GameObject D in GoDuplicate) {
+				D.GetComponent<DtH_pFrozenBirds>().fPowerupDuration = fInitPowerupDuration;
+			}
+			gameObject.AddComponent("DtH_BlankPowerup");
+			Destroy(this);
+		}
+	}
+
+	void Start () {
+		fPowerupDuration = fInitPowerupDuration;
+	
+		GoBirds = GameObject.FindGameObjectsWithTag("Flybird");
+		GoBirdWings = GameObject.FindGameObjectsWithTag("FlybirdWing");
+		DnTime = GameObject.Find("DNBackPlane").GetComponent<DtH_DayNight>();
+
+		foreach(GameObject B in GoBirds) {
+			DtH_Flybird Flyer = B.GetComponent<DtH_Flybird>();
+			// Only birds whose renderer is on get SetFreezeOn, but every bird is made to stand and
+			// is tinted.
+			if(Flyer.transform.renderer.enabled) {
+				Flyer.SetFreezeOn();
+			}
+			Flyer.state = DtH_Flybird.WalkingState.Standing;
+			IRagePixel A = B.GetComponent<RagePixelSprite>();
+			A.SetTintColor(new Color(0,1,1));
+		}
+		foreach(GameObject W in GoBirdWings) {
+			IRagePixel A = W.GetComponent<RagePixelSprite>();
+			A.SetTintColor(new Color(0,1,1));
+		}
+
+		// Hack because pFrozenBirds prefabs have odd rotation for some reason.
+		transform.eulerAngles = new Vector3(90,180,0);
+	}
+	
+	void Update() {
+		fPowerupDuration -= Time.deltaTime;
+
+		// The icon flies to (0,16,1) at 30 units a second and fades only once it is exactly there.
+		transform.position = Vector3.MoveTowards(transform.position, new Vector3(0,16,1), Time.deltaTime*30f);
+
+		if(transform.position == new Vector3(0,16,1)) {
+			// At 0.65 alpha a second the fade takes about 1.5 seconds.
+			fInitAlpha -= fFadeSpeed*Time.deltaTime;
+			fInitAlpha = Mathf.Clamp01(fInitAlpha);
+			renderer.material.color = new Color(renderer.material.color.r, renderer.material.color.g,
+					renderer.material.color.b, fInitAlpha);
+		}
+		// The birds come back only when the fade has finished and the duration has run out,
+		// whichever of the two is later.
+		if(fInitAlpha <= 0.0f && fPowerupDuration <= 0.0f) {
+			foreach(GameObject B in GoBirds) {
+				DtH_Flybird Flyer = B.GetComponent<DtH_Flybird>();
+				Flyer.SetFreezeOff();
+				Flyer.state = Flyer.TempState;
+				IRagePixel A = B.GetComponent<RagePixelSprite>();
+				A.SetTintColor(Color.white);
+				// Flight resumes with the day or night animation that matches the current time.
+				if(DnTime.bDay) {
+					A.PlayNamedAnimation("FLY",false);
+				}
+				else {
+					A.PlayNamedAnimation("BATFLY",false);
+				}
+			}
+			foreach(GameObject W in GoBirdWings) {
+				IRagePixel A = W.GetComponent<RagePixelSprite>();
+				A.SetTintColor(Color.white);
+				if(DnTime.bDay) {
+					A.PlayNamedAnimation("FLY",false);
+				}
+				else {
+					A.PlayNamedAnimation("BATFLY",false);
+				}
+			}
+			Destroy(gameObject);
+		}
+	}
+}
