@@ -326,6 +326,8 @@ public class DtH_Powerup : MonoBehaviour {
 					state = Powerup.NOTHING;
                 break;	
             }
+			// The bonus square matches the eaten fruit's index too.
+			GameObject.Find("BonusSquare").GetComponent<DtH_BonusFruit>().iNommedFruit = DtHBonusFruit.iNommedFruit;
 			
 			//DISABLES ALL ENEMIES:
 			Renderer[] rends = DtHParentBird.GetComponentsInChildren<Renderer>();

@@ -16,9 +16,8 @@ public class DtH_pFrozenBirds : MonoBehaviour {
 	GameObject[] GoDuplicate;
 
 	void Awake() {
-		// The tag searched is "pMoreBirds", so copies are counted by that tag and not by this
-		// class.
-		GoDuplicate = GameObject.FindGameObjectsWithTag("pMoreBirds");
+		// Copies are counted by this power-up's own tag.
+		GoDuplicate = GameObject.FindGameObjectsWithTag("pFrozenBirds");
 
 		// A second pick-up while one is active gives every copy, this one included, a fresh full
 		// duration, then swaps this script for DtH_BlankPowerup so only the first copy keeps
