@@ -47,7 +47,7 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	public enum KeyCode { Escape, Space, D }
+	public enum KeyCode { Escape, D }
 
 	public sealed class Input
 	{

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public override bool Equals(object o) => o is Object b ? this == b : o == null && IsNull(this);
 		public override int GetHashCode() => iId;
-		public override string ToString() => name;
 
 		public static void Destroy(Object obj) => Player.Destroy(obj);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Player.Instantiate(original, position, rotation);

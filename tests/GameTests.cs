@@ -28,7 +28,7 @@ public class GameTests
 		Play.Do("key space");
 		Assert.Equal(1f, Time.timeScale);
 		Play.Do("key escape");
-		Assert.True(Player.bQuitted);
+		Assert.Equal(1, Play.Printed("quit"));
 	}
 
 	[Fact]
@@ -99,20 +99,23 @@ public class GameTests
 	}
 
 	[Fact]
-	public void BirdFliesASinePathTurnsAtASpawnerAndClones()
+	public void BirdFliesASinePathTurnsAtASpawnerShowingAgainAndClones()
 	{
 		Play.Hold();
 		Play.Calm();
 		Bird.iBirdSpawnChance = 100;
 		Play.Do("wait 0.5");
+		Play.Eat(0);
+		Assert.False(Bird.renderer.enabled);
 		DtH_Flybird.WalkingState State = Bird.state;
 		float fY = Bird.transform.position.y;
 		for (int i = 0; i < 1500 && Bird.state == State; i++) Player.Frame();
 		Assert.NotEqual(State, Bird.state);
 		Assert.True(System.Math.Abs(Bird.transform.position.x) > 500);
 		Assert.NotEqual(fY, Bird.transform.position.y);
+		Assert.True(Bird.renderer.enabled);
 		Assert.True(Play.Count("Flybird") >= 2);
-		Assert.Equal(0, Player.iErrors);
+		Assert.Equal(0, Play.Printed("error"));
 	}
 
 	[Fact]
@@ -138,7 +141,7 @@ public class GameTests
 		Assert.InRange(iMost, 8, 10);
 		Assert.True(bCulling);
 		Assert.InRange(iLeast, 1, 2);
-		Assert.Equal(0, Player.iErrors);
+		Assert.Equal(0, Play.Printed("error"));
 	}
 
 	[Fact]
@@ -272,7 +275,7 @@ public class GameTests
 		Assert.True(GoFirst.GetComponent<DtH_pFrozenBirds>().fPowerupDuration > 2.9f);
 		Assert.Null(GoSecond.GetComponent<DtH_pFrozenBirds>());
 		Assert.NotNull(GoSecond.GetComponent<DtH_BlankPowerup>());
-		Assert.Equal(0, Player.iErrors);
+		Assert.Equal(0, Play.Printed("error"));
 	}
 
 	[Fact]

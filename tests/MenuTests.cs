@@ -84,7 +84,7 @@ public class MenuTests
 		Assert.Contains("url http://blog.example/", Player.lPrinted);
 		Assert.Equal(2, Play.Printed("sound MouseClick"));
 		Play.Do("key escape");
-		Assert.True(Player.bQuitted);
+		Assert.Equal(1, Play.Printed("quit"));
 	}
 
 	[Fact]
