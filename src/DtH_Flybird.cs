@@ -154,7 +154,7 @@ public class DtH_Flybird : MonoBehaviour
             ragePixelFlybird.SetHorizontalFlip(false);
             ragePixelFlybird.PlayNamedAnimation("FLY", false);
 
-            ragePixelWings.SetHorizontalFlip(true);
+            ragePixelWings.SetHorizontalFlip(false);
             ragePixelWings.PlayNamedAnimation("FLY", false);
 
             // Starts just past the right half-width in world units, up to 50 further out, so it
@@ -245,7 +245,7 @@ public class DtH_Flybird : MonoBehaviour
                 Destroy(this.gameObject);
                 // Destroy waits until the end of the frame, so this count still includes this
                 // bird; the flags clear once at most the target remains.
-                if ((iTempBirdCount >= GetCurrentBirdCount()))
+                if ((iTempBirdCount >= GetCurrentBirdCount() - 1))
                 {
                     GameObject[] birdoos = GameObject.FindGameObjectsWithTag("Flybird");
                     foreach (GameObject bizz in birdoos)
@@ -319,7 +319,7 @@ public class DtH_Flybird : MonoBehaviour
                 if (((bEndPowerMoreBirds == true) && (iTempBirdCount < GetCurrentBirdCount())) || bBirdemic == true)
                 {
                     Destroy(this.gameObject);
-                    if ((iTempBirdCount >= GetCurrentBirdCount()))
+                    if ((iTempBirdCount >= GetCurrentBirdCount() - 1))
                     {
                         GameObject[] birdoos = GameObject.FindGameObjectsWithTag("Flybird");
                         foreach (GameObject bizz in birdoos)

@@ -33,7 +33,9 @@ public class DtH_GameUI : MonoBehaviour {
 
 	void Update(){
 		if(DtHHenryAttributes.bCurrentNommed==true){
-			StartCoroutine(checkCar());
+			// Only the newest pulse's check runs, so an older one cannot stop a newer pulse.
+			StopCoroutine("checkCar");
+			StartCoroutine("checkCar");
 		}
 		// With iCheat at 1 the saved counts equal the held ones; at 0 every key is saved as 0.
 		PlayerPrefs.SetInt("STRAWBERRY",iStrawberry*iCheat);
@@ -47,7 +49,7 @@ public class DtH_GameUI : MonoBehaviour {
 		StartCoroutine("CaPulseText",1.0f);
 		// After the wait the named pulse is stopped and the font size goes back to the value Awake
 		// captured.
-		yield return new WaitForSeconds(100);
+		yield return new WaitForSeconds(1.0f);
 		StopCoroutine("CaPulseText");
 		guiText.guiText.fontSize=iGUITextInitFontSize;
 	}

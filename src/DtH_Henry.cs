@@ -85,6 +85,7 @@ public class DtH_Henry : MonoBehaviour
             MbMusicSwitch = GameObject.Find("MusicBox").GetComponent("DtH_MusicBox") as DtH_MusicBox;
         }
 
+        v3HenryPos = transform.position;
         v3HenryBaseScale = transform.localScale;
         v3HenryCurrentScale = v3HenryBaseScale;
         // Growth per second while released is half the base scale, so a base x of 2 adds 1 per

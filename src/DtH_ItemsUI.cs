@@ -109,19 +109,22 @@ public class DtH_ItemsUI : MonoBehaviour {
         fGrape = Mathf.RoundToInt(PlayerPrefs.GetInt("GRAPE"));
         fBanana = Mathf.RoundToInt(PlayerPrefs.GetInt("BANANA"));
 
-        // Each cost starts at its configured base; the base fields stay untouched so later price
-        // steps can scale from them.
-        fGroup1Strawberry = iInitGroup1Strawberry;
-        fGroup1Grape = iInitGroup1Grape;
-        fGroup1Banana = iInitGroup1Banana;
+        // Each cost starts at its configured base raised for the saved level, base × (1 + factor ×
+        // n(n+1)/2); the base fields stay untouched so later price steps can scale from them.
+        iGroup1Level = PlayerPrefs.GetInt("iGroup1Level");
+        fGroup1Strawberry = iInitGroup1Strawberry * (1 + fGroup1UpgradeFactor * iGroup1Level * (iGroup1Level + 1) / 2);
+        fGroup1Grape = iInitGroup1Grape * (1 + fGroup1UpgradeFactor * iGroup1Level * (iGroup1Level + 1) / 2);
+        fGroup1Banana = iInitGroup1Banana * (1 + fGroup1UpgradeFactor * iGroup1Level * (iGroup1Level + 1) / 2);
 
-        fGroup2Strawberry = iInitGroup2Strawberry;
-        fGroup2Grape = iInitGroup2Grape;
-        fGroup2Banana = iInitGroup2Banana;
+        iGroup2Level = PlayerPrefs.GetInt("iGroup2Level");
+        fGroup2Strawberry = iInitGroup2Strawberry * (1 + fGroup2UpgradeFactor * iGroup2Level * (iGroup2Level + 1) / 2);
+        fGroup2Grape = iInitGroup2Grape * (1 + fGroup2UpgradeFactor * iGroup2Level * (iGroup2Level + 1) / 2);
+        fGroup2Banana = iInitGroup2Banana * (1 + fGroup2UpgradeFactor * iGroup2Level * (iGroup2Level + 1) / 2);
 
-        fGroup3Strawberry = iInitGroup3Strawberry;
-        fGroup3Grape = iInitGroup3Grape;
-        fGroup3Banana = iInitGroup3Banana;
+        iGroup3Level = PlayerPrefs.GetInt("iGroup3Level");
+        fGroup3Strawberry = iInitGroup3Strawberry * (1 + fGroup3UpgradeFactor * iGroup3Level * (iGroup3Level + 1) / 2);
+        fGroup3Grape = iInitGroup3Grape * (1 + fGroup3UpgradeFactor * iGroup3Level * (iGroup3Level + 1) / 2);
+        fGroup3Banana = iInitGroup3Banana * (1 + fGroup3UpgradeFactor * iGroup3Level * (iGroup3Level + 1) / 2);
 
         // The header is centred horizontally, 1% below the top edge, at the texture's own size.
         rHeaderBar = new Rect(Screen.width * 0.5f - T2HeaderBar.width * 0.5f, Screen.height * 0.01f, T2HeaderBar.width, T2HeaderBar.height);
@@ -423,6 +426,13 @@ public class DtH_ItemsUI : MonoBehaviour {
                 float _music = Mathf.Round(fMusicVal);
                 PlayerPrefs.SetFloat("Sound Volume", _sound);
                 PlayerPrefs.SetFloat("Music Volume", _music);
+                // The fruit left and the levels bought are stored, so Start reads them back.
+                PlayerPrefs.SetInt("STRAWBERRY", Mathf.RoundToInt(fStrawberry));
+                PlayerPrefs.SetInt("GRAPE", Mathf.RoundToInt(fGrape));
+                PlayerPrefs.SetInt("BANANA", Mathf.RoundToInt(fBanana));
+                PlayerPrefs.SetInt("iGroup1Level", iGroup1Level);
+                PlayerPrefs.SetInt("iGroup2Level", iGroup2Level);
+                PlayerPrefs.SetInt("iGroup3Level", iGroup3Level);
                 bSave = true;
                 // The click sound is started just before the scene loads.
                 audio.PlayOneShot(AcMouseClick);

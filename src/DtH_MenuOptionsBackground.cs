@@ -84,9 +84,7 @@ public class DtH_MenuOptionsBackground : MonoBehaviour {
                 v3BBB.y += fStepSize;
             }
 
-            // The offset factor for "aaa" is 0.02 while sliding but 0.01 after, so its position
-            // jumps when the slide ends.
-            GoAAA.transform.position = new Vector3(GoAAA.transform.position.x, v3AAA.y + fLastMouseY * 0.02f, GoAAA.transform.position.z);
+            GoAAA.transform.position = new Vector3(GoAAA.transform.position.x, v3AAA.y + fLastMouseY * 0.01f, GoAAA.transform.position.z);
             GoBBB.transform.position = new Vector3(GoBBB.transform.position.x, v3BBB.y - fLastMouseY * 0.01f, GoBBB.transform.position.z);
 
         }

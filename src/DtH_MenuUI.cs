@@ -13,7 +13,7 @@ public class DtH_MenuUI : MonoBehaviour {
 	/// Scales the 705x447 splash image with screen height. For example, at a height of 1000 the
 	/// factor is 0.8, so the splash draws at 564x357.6.
 	/// </summary>
-	private float fSplasHeaderScaler = 0.0008f * Screen.height;
+	private float fSplasHeaderScaler;
 	private float fInitAlpha;
 	
 	private float fFadeSpeed = 0.5f;
@@ -56,6 +56,7 @@ public class DtH_MenuUI : MonoBehaviour {
 
 	void Start () {
 		fButtonWidth = Screen.width *0.35f;
+		fSplasHeaderScaler = 0.0008f * Screen.height;
 		fLastMouseY = Screen.height*0.5f;
 		Input.multiTouchEnabled = false;		
 		// With no "Player" key the creation scene loads. The rest of Start still runs this frame.
@@ -166,7 +167,7 @@ public class DtH_MenuUI : MonoBehaviour {
 		
 		// ## Draw Henry dynamic back
 		GUI.DrawTexture(new Rect(	Screen.width*0.5f -	Screen.width*0.375f, 	fLastMouseY, 	
-									Screen.width*0.75f,	T2HenryBack.height/T2HenryBack.width*Screen.width*0.75f), T2HenryBack);
+									Screen.width*0.75f,	(float)T2HenryBack.height/T2HenryBack.width*Screen.width*0.75f), T2HenryBack);
 		
 		GUI.DrawTexture(new Rect(Screen.width*0.5f - 705*fSplasHeaderScaler*0.5f, Screen.height*0.005f, 705*fSplasHeaderScaler, 447*fSplasHeaderScaler), T2Splash);
 		

@@ -70,7 +70,7 @@ public class DtH_Powerup : MonoBehaviour {
 	
 	void Start () 
 	{
-		iPowerupTypes = Random.Range(0,5);
+		iPowerupTypes = Random.Range(0,6);
 		
 		RpPowerup = GetComponent<RagePixelSprite>();
 		RpPowerup.SetSize(18,18);

@@ -21,9 +21,10 @@ public class DtH_pFrozenBirds : MonoBehaviour {
 
 		// A second pick-up while one is active gives every copy, this one included, a fresh full
 		// duration, then swaps this script for DtH_BlankPowerup so only the first copy keeps
-		// running.
+		// running; copies already turned blank have no duration and are skipped.
 		if(GoDuplicate.Length >= 2) {
 			foreach(GameObject D in GoDuplicate) {
+				if(!D.GetComponent<DtH_pFrozenBirds>()) { continue; }
 				D.GetComponent<DtH_pFrozenBirds>().fPowerupDuration = fInitPowerupDuration;
 			}
 			gameObject.AddComponent("DtH_BlankPowerup");
@@ -74,7 +75,9 @@ public class DtH_pFrozenBirds : MonoBehaviour {
 		// The birds come back only when the fade has finished and the duration has run out,
 		// whichever of the two is later.
 		if(fInitAlpha <= 0.0f && fPowerupDuration <= 0.0f) {
+			// Birds can be destroyed during the power-up, so destroyed entries are skipped.
 			foreach(GameObject B in GoBirds) {
+				if(!B) { continue; }
 				DtH_Flybird Flyer = B.GetComponent<DtH_Flybird>();
 				Flyer.SetFreezeOff();
 				Flyer.state = Flyer.TempState;
@@ -89,6 +92,7 @@ public class DtH_pFrozenBirds : MonoBehaviour {
 				}
 			}
 			foreach(GameObject W in GoBirdWings) {
+				if(!W) { continue; }
 				IRagePixel A = W.GetComponent<RagePixelSprite>();
 				A.SetTintColor(Color.white);
 				if(DnTime.bDay) {

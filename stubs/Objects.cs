@@ -167,8 +167,8 @@ namespace UnityEngine
 		[NonSerialized] internal readonly List<Routine> lRoutines = new List<Routine>();
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine, null);
-		public Coroutine StartCoroutine(string methodName, object value) =>
-			Begin((IEnumerator)Player.Method(GetType(), methodName).Invoke(this, new[] { value }), methodName);
+		public Coroutine StartCoroutine(string methodName, object value = null) =>
+			Begin((IEnumerator)Player.Method(GetType(), methodName).Invoke(this, value == null ? null : new[] { value }), methodName);
 		public void StopCoroutine(string methodName) => lRoutines.RemoveAll(r => r.sName == methodName);
 		public static void print(object message) => Player.Print("print " + message);
 

@@ -12,8 +12,11 @@ public class GameTests
 	[Fact]
 	public void FirstPressStartsTimeAndShowsBonusSquareAndScoreAndSpacePauses()
 	{
-		Play.Open(3);
+		Player.Boot(DtH_Scenes.sScenes, DtH_Scenes.Build, null, false);
+		Player.Open(3);
+		Henry.transform.position = new Vector3(100, 50, 0);
 		Play.Do("wait 0.5");
+		Assert.Equal(new Vector3(100, 50, 0), Henry.transform.position);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Play.Shows("gui texture \"\" [T2Finger]"));
 		Assert.Null(GameObject.Find("BonusSquare"));
@@ -158,6 +161,15 @@ public class GameTests
 		Assert.True(Henry.bHasNommed);
 		Play.Do("wait 0.05");
 		Assert.NotEqual(50, GameObject.Find("_Points").guiText.fontSize);
+		Play.Do("wait 0.8");
+		Play.Eat(1);
+		Play.Do("wait 0.15");
+		Assert.NotEqual(50, GameObject.Find("_Points").guiText.fontSize);
+		Play.Do("wait 1");
+		Assert.Equal(50, GameObject.Find("_Points").guiText.fontSize);
+		for (int i = 0; i < 30; i++) Object.Instantiate(Resources.Load("Flybird", typeof(GameObject)), Vector3.zero, Quaternion.identity);
+		Player.Frame();
+		Assert.Contains(GameObject.FindGameObjectsWithTag("Flybird"), g => g.GetComponentInChildren<DtH_Powerup>().state == DtH_Powerup.Powerup.MELON);
 	}
 
 	[Fact]
@@ -240,6 +252,18 @@ public class GameTests
 		Assert.Equal(10, Bird.iBirdSpawnChance);
 		Assert.True(Bird.bEndPowerMoreBirds);
 		Assert.Equal(0, Play.Count("pMoreBirds"));
+
+		Play.Hold();
+		Play.Calm();
+		Object Flybird = Resources.Load("Flybird", typeof(GameObject));
+		Object.Instantiate(Flybird, new Vector3(-300, -300, 0), Quaternion.identity);
+		Play.Feed(2, 2, 2);
+		Play.Do("wait 0.1");
+		((GameObject)Object.Instantiate(Flybird, new Vector3(-300, -300, 0), Quaternion.identity)).GetComponent<DtH_Flybird>().iBirdSpawnChance = 0;
+		Play.Do("wait 6");
+		for (int i = 0; i < 3000 && Play.Count("Flybird") > 2; i++) Player.Frame();
+		Assert.Equal(2, Play.Count("Flybird"));
+		Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("Flybird"), g => g.GetComponent<DtH_Flybird>().bEndPowerMoreBirds);
 	}
 
 	[Fact]
@@ -275,6 +299,10 @@ public class GameTests
 		Assert.True(GoFirst.GetComponent<DtH_pFrozenBirds>().fPowerupDuration > 2.9f);
 		Assert.Null(GoSecond.GetComponent<DtH_pFrozenBirds>());
 		Assert.NotNull(GoSecond.GetComponent<DtH_BlankPowerup>());
+		Play.Do("wait 1");
+		Object.Instantiate(Frozen, new Vector3(0, 0, 1), Quaternion.identity);
+		Player.Frame();
+		Assert.True(GoFirst.GetComponent<DtH_pFrozenBirds>().fPowerupDuration > 2.9f);
 		Assert.Equal(0, Play.Printed("error"));
 	}
 

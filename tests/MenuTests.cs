@@ -96,6 +96,7 @@ public class MenuTests
 		Play.Do("move " + Play.At(rOptions, 0.2f), "move " + Play.At(rOptions, 0.8f));
 		Assert.Equal(1, Play.Printed("sound MouseOver 0.5"));
 		Assert.True(Play.Shows("gui label \"CHANGE YOUR GAME OPTIONS\" styleTooltip"));
+		Assert.Equal(576f, Play.Gui("texture \"\" [T2HenryBack]").height);
 		Play.Do("move 5 5", "move " + Play.At(rOptions));
 		Assert.Equal(2, Play.Printed("sound MouseOver"));
 	}
@@ -149,6 +150,13 @@ public class MenuTests
 		Assert.True(Play.Shows("gui box \"SPEED LV 1\""));
 		Assert.True(Play.Shows("gui box \"SPEED: -5%\""));
 		Assert.True(Play.Shows("gui box \"15\" [T2Strawberry]"));
+		Assert.True(Play.Shows("gui box \"7.5\" [T2Grape]"));
+		Play.Click("button \"Save\"");
+		Assert.Equal(1, Player.iLevel);
+		Player.Open(4);
+		Player.Frame();
+		Assert.True(Play.Shows("gui label \"20\" [T2Strawberry]"));
+		Assert.True(Play.Shows("gui box \"SPEED LV 1\""));
 		Assert.True(Play.Shows("gui box \"7.5\" [T2Grape]"));
 	}
 
