@@ -91,7 +91,7 @@ public class DtH_Flybird : MonoBehaviour
     public float fBirdPosX = 0;
 
     //for loop sine wave incrementor
-    float f;
+    float fCirclePos;
 
     //random height spawn location
     int iRandHeight = Screen.height;
@@ -193,12 +193,12 @@ public class DtH_Flybird : MonoBehaviour
             // count falls to the target.
             if (GetCurrentBirdCount() >= iBirdLimit)
             {
-                GameObject[] bof = GameObject.FindGameObjectsWithTag("Flybird");
+                GameObject[] GoBirds = GameObject.FindGameObjectsWithTag("Flybird");
                 
-                foreach (GameObject t in bof)
+                foreach (GameObject GoBird in GoBirds)
                 {
-                    t.GetComponent<DtH_Flybird>().iTempBirdCount = iBirdLimit / 5;
-                    t.GetComponent<DtH_Flybird>().bBirdemic = true;
+                    GoBird.GetComponent<DtH_Flybird>().iTempBirdCount = iBirdLimit / 5;
+                    GoBird.GetComponent<DtH_Flybird>().bBirdemic = true;
                 }
             }
 
@@ -247,11 +247,11 @@ public class DtH_Flybird : MonoBehaviour
                 // bird; the flags clear once at most the target remains.
                 if ((iTempBirdCount >= GetCurrentBirdCount() - 1))
                 {
-                    GameObject[] birdoos = GameObject.FindGameObjectsWithTag("Flybird");
-                    foreach (GameObject bizz in birdoos)
+                    GameObject[] GoBirds = GameObject.FindGameObjectsWithTag("Flybird");
+                    foreach (GameObject GoBird in GoBirds)
                     {
-                        bizz.GetComponent<DtH_Flybird>().bBirdemic = false;
-                        bizz.GetComponent<DtH_Flybird>().bEndPowerMoreBirds = false;
+                        GoBird.GetComponent<DtH_Flybird>().bBirdemic = false;
+                        GoBird.GetComponent<DtH_Flybird>().bEndPowerMoreBirds = false;
                     }
                 }
             }
@@ -272,12 +272,12 @@ public class DtH_Flybird : MonoBehaviour
                 // Same limit check as the left spawner; keep both branches in step.
                 if (GetCurrentBirdCount() >= iBirdLimit)
                 {
-                    GameObject[] bof = GameObject.FindGameObjectsWithTag("Flybird");
+                    GameObject[] GoBirds = GameObject.FindGameObjectsWithTag("Flybird");
 
-                    foreach (GameObject t in bof)
+                    foreach (GameObject GoBird in GoBirds)
                     {
-                        t.GetComponent<DtH_Flybird>().iTempBirdCount = iBirdLimit / 5;
-                        t.GetComponent<DtH_Flybird>().bBirdemic = true;
+                        GoBird.GetComponent<DtH_Flybird>().iTempBirdCount = iBirdLimit / 5;
+                        GoBird.GetComponent<DtH_Flybird>().bBirdemic = true;
                     }
                 }
 
@@ -321,11 +321,11 @@ public class DtH_Flybird : MonoBehaviour
                     Destroy(this.gameObject);
                     if ((iTempBirdCount >= GetCurrentBirdCount() - 1))
                     {
-                        GameObject[] birdoos = GameObject.FindGameObjectsWithTag("Flybird");
-                        foreach (GameObject bizz in birdoos)
+                        GameObject[] GoBirds = GameObject.FindGameObjectsWithTag("Flybird");
+                        foreach (GameObject GoBird in GoBirds)
                         {
-                            bizz.GetComponent<DtH_Flybird>().bBirdemic = false;
-                            bizz.GetComponent<DtH_Flybird>().bEndPowerMoreBirds = false;
+                            GoBird.GetComponent<DtH_Flybird>().bBirdemic = false;
+                            GoBird.GetComponent<DtH_Flybird>().bEndPowerMoreBirds = false;
                         }
                     }
                 }
@@ -355,8 +355,8 @@ public class DtH_Flybird : MonoBehaviour
 
         // Phase grows each frame; subtracting 360 once keeps it under 360 only when the step is
         // small, which holds for circleStep under 1 with the speed of 5.
-        f += circleStep;
-        fBirdRatio = f * fCircleSpeed;
+        fCirclePos += circleStep;
+        fBirdRatio = fCirclePos * fCircleSpeed;
         if (fBirdRatio >= 360)
         {
             fBirdRatio = fBirdRatio - 360;

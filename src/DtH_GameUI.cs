@@ -10,7 +10,7 @@ public class DtH_GameUI : MonoBehaviour {
 	public GUISkin DTH_GameUISkin;
 	public DtH_Henry DtHHenryAttributes;
 	public float fPoints;
-	int i;
+	int iPulseSize;
 	int iGUITextInitFontSize;
 	float fGUITextCurrentFontSize;
 	public int iStrawberry;
@@ -34,8 +34,8 @@ public class DtH_GameUI : MonoBehaviour {
 	void Update(){
 		if(DtHHenryAttributes.bCurrentNommed==true){
 			// Only the newest pulse's check runs, so an older one cannot stop a newer pulse.
-			StopCoroutine("checkCar");
-			StartCoroutine("checkCar");
+			StopCoroutine("CaPulseCheck");
+			StartCoroutine("CaPulseCheck");
 		}
 		// With iCheat at 1 the saved counts equal the held ones; at 0 every key is saved as 0.
 		PlayerPrefs.SetInt("STRAWBERRY",iStrawberry*iCheat);
@@ -45,7 +45,7 @@ public class DtH_GameUI : MonoBehaviour {
 		PlayerPrefs.SetInt("MELON",iMelon*iCheat);
 	}
 	
-	IEnumerator checkCar(){
+	IEnumerator CaPulseCheck(){
 		StartCoroutine("CaPulseText",1.0f);
 		// After the wait the named pulse is stopped and the font size goes back to the value Awake
 		// captured.
@@ -62,15 +62,15 @@ public class DtH_GameUI : MonoBehaviour {
 
 	/// <summary>
 	/// The size steps down from 120 by 5, applying 115 through 45 on even frames only, and the
-	/// routine ends by itself once i falls below 50.
+	/// routine ends by itself once iPulseSize falls below 50.
 	/// </summary>
 	IEnumerator CaPulseText(float fWaitTime){
-		i = 120;
-		while (i >= 50){
-			i -= 5;
+		iPulseSize = 120;
+		while (iPulseSize >= 50){
+			iPulseSize -= 5;
 			if(Time.frameCount%2==0){
-				guiText.guiText.transform.localScale=new Vector3(i,i,i);
-				guiText.guiText.fontSize=i;
+				guiText.guiText.transform.localScale=new Vector3(iPulseSize,iPulseSize,iPulseSize);
+				guiText.guiText.fontSize=iPulseSize;
 			}
 			yield return null; 
 		}

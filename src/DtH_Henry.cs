@@ -33,7 +33,7 @@ public class DtH_Henry : MonoBehaviour
     public float fHenryHappySpeed, fHenryMoveValue;
     private float fMusicVolume;
     /// <summary>
-    /// Added to f every frame, so the shake phase in Grow depends on frame rate, not on time.
+    /// Added to fShakePhase every frame, so the shake in Grow depends on frame rate, not on time.
     /// </summary>
     private float fRatioSpeed=0.15f;
 
@@ -48,7 +48,7 @@ public class DtH_Henry : MonoBehaviour
     public float fComboScaleCount=1f;
     public float fAngryScaleCount = 1f;
 
-    private float f;
+    private float fShakePhase;
 
     private Ray ray;
 
@@ -106,7 +106,7 @@ public class DtH_Henry : MonoBehaviour
 
 	void Update ()
     {
-        f +=  fRatioSpeed;
+        fShakePhase +=  fRatioSpeed;
         // Pins z scale to 1 every frame, because Grow multiplies the whole vector by fHenrySize.
         transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y, 1f);
 
@@ -375,7 +375,7 @@ public class DtH_Henry : MonoBehaviour
         transform.localScale += v3HenryScaleStep * Time.deltaTime * fComboScaleCount;
         // Shakes sideways around the last chase position, with an amplitude equal to the current x
         // scale.
-        transform.position = new Vector3(v3HenryPos.x + Mathf.Sin(500f * f + Time.deltaTime) * transform.localScale.x, v3HenryPos.y,v3HenryPos.z);
+        transform.position = new Vector3(v3HenryPos.x + Mathf.Sin(500f * fShakePhase + Time.deltaTime) * transform.localScale.x, v3HenryPos.y,v3HenryPos.z);
         // Compounds every frame: with fHenrySize 1.1 the scale rises by 10 percent per frame, so
         // growing soon hits the limit.
         transform.localScale *= fHenrySize;

@@ -8,7 +8,7 @@ public class DtH_MenuUI : MonoBehaviour {
 	private float fButtonWidth;
 	private float fButtonheight = 40;
 	private bool toggle;
-	private float iOffset = 1.15f;
+	private float fOffset = 1.15f;
 	/// <summary>
 	/// Scales the 705x447 splash image with screen height. For example, at a height of 1000 the
 	/// factor is 0.8, so the splash draws at 564x357.6.
@@ -79,15 +79,15 @@ public class DtH_MenuUI : MonoBehaviour {
 		
 		// Rows are stacked from a quarter of the screen height. Row n's top is 0.25*height +
 		// 40*n*1.15, so each row sits 46px below the last.
-		rStartGame 			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*1*iOffset, fButtonWidth, fButtonheight);
-		rOptions			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*2*iOffset, fButtonWidth, fButtonheight);
-		rAchievements		= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*3*iOffset, fButtonWidth, fButtonheight);
-		rProgress			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*4*iOffset, fButtonWidth, fButtonheight);	
-		rCredits			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*5*iOffset, fButtonWidth, fButtonheight);
+		rStartGame 			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*1*fOffset, fButtonWidth, fButtonheight);
+		rOptions			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*2*fOffset, fButtonWidth, fButtonheight);
+		rAchievements		= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*3*fOffset, fButtonWidth, fButtonheight);
+		rProgress			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*4*fOffset, fButtonWidth, fButtonheight);	
+		rCredits			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*5*fOffset, fButtonWidth, fButtonheight);
 		// Twitter and Blog share row 5 with Credits. Each takes 49% of the button width, and the
 		// 2% gap between them sits on the screen centre.
-		rTwitter			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*5*iOffset, fButtonWidth*0.49f, fButtonheight);
-		rBlog				= new Rect(Screen.width*0.5f+fButtonWidth*0.01f, 	Screen.height*0.25f + fButtonheight*5*iOffset, fButtonWidth*0.49f, fButtonheight);
+		rTwitter			= new Rect(Screen.width*0.5f-fButtonWidth*0.5f, 	Screen.height*0.25f + fButtonheight*5*fOffset, fButtonWidth*0.49f, fButtonheight);
+		rBlog				= new Rect(Screen.width*0.5f+fButtonWidth*0.01f, 	Screen.height*0.25f + fButtonheight*5*fOffset, fButtonWidth*0.49f, fButtonheight);
 				
 		// ## Enable Button for Default version
 		sScore = PlayerPrefs.GetString("GameOver");

@@ -7,7 +7,7 @@ using System.Collections;
 
 public class DtH_PoofCloud : MonoBehaviour {
 	float fScaler =8;
-	int i;
+	int iPulseSize;
 	
 	void Start () 
  	{
@@ -24,12 +24,12 @@ public class DtH_PoofCloud : MonoBehaviour {
 	IEnumerator CaPulseCloud(float fWaitTime)
 	{
 		// Over 41 frames the scale goes from 80 / 8 = 10 down to 0, falling 0.25 per frame.
-		i = 80;
+		iPulseSize = 80;
 		
-		while(i>=0)
+		while(iPulseSize>=0)
 		{
-			transform.localScale = new Vector3(i/fScaler,i/fScaler,i/fScaler);
-			i = i -2;
+			transform.localScale = new Vector3(iPulseSize/fScaler,iPulseSize/fScaler,iPulseSize/fScaler);
+			iPulseSize = iPulseSize -2;
 			yield return null;
 		}
 		

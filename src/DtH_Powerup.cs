@@ -26,7 +26,7 @@ public class DtH_Powerup : MonoBehaviour {
 	/// <summary>
 	/// Eating reads this tracker's iCombo and writes the eaten fruit's index to its iNommedFruit.
 	/// </summary>
-	DtH_BonusBox DtHBonusFruit;
+	DtH_BonusBox DtHBonusBox;
 	
 	public GameObject GoPoof;
 	GameObject GoHenry;
@@ -64,7 +64,7 @@ public class DtH_Powerup : MonoBehaviour {
 		
 		DtHParentBird = transform.root.gameObject.GetComponent<DtH_Flybird>();
 		DtHHenryAttributes = GameObject.Find("HenryPivot").GetComponent<DtH_Henry>();
-		DtHBonusFruit = GameObject.Find("BonusBox").GetComponent<DtH_BonusBox>();
+		DtHBonusBox = GameObject.Find("BonusBox").GetComponent<DtH_BonusBox>();
 		GoHenry = GameObject.Find("HenryPivot");
 	}
 	
@@ -133,7 +133,7 @@ public class DtH_Powerup : MonoBehaviour {
 					// An empty catch writes -2 to iNommedFruit, where fruits write 0 to 4.
 					// Feathers and the poof appear only while the bird is still visible, so
 					// touching an already eaten bird shows nothing.
-					DtHBonusFruit.iNommedFruit = -2;
+					DtHBonusBox.iNommedFruit = -2;
 					if(DtHParentBird.renderer.enabled ==true)
 					{
 						for(int i=0; i<5; i++)
@@ -151,7 +151,7 @@ public class DtH_Powerup : MonoBehaviour {
 					// fGrowTimer 5 and 0.01 more fComboScaleCount. It then plays the bite sound,
 					// adds score, hides the bird, bumps that fruit's DtH_GameUI counter and resets
 					// state to NOTHING, so a later touch scores nothing.
-					DtHBonusFruit.iNommedFruit = 0;
+					DtHBonusBox.iNommedFruit = 0;
 					for(int i=0; i<5; i++)
 					{
 						Instantiate(GoFeather, transform.position, Quaternion.identity);
@@ -168,7 +168,7 @@ public class DtH_Powerup : MonoBehaviour {
 					audio.PlayOneShot(AcNomNom);
 					
 					//SCORE
-					iScoreValue = 25+(25*DtHBonusFruit.iCombo);
+					iScoreValue = 25+(25*DtHBonusBox.iCombo);
 					// The added value is base × (1 + iCombo): a strawberry at iCombo 2 adds 25 +
 					// 25 × 2 = 75, so a displayed 100 becomes 175.
 					iTempScore = int.Parse(GoUI.guiText.text) + iScoreValue;
@@ -188,7 +188,7 @@ public class DtH_Powerup : MonoBehaviour {
 					
                 // Same sequence with index 1 and base 50, so a grape at iCombo 1 adds 100.
                 case Powerup.GRAPE:
-					DtHBonusFruit.iNommedFruit = 1;
+					DtHBonusBox.iNommedFruit = 1;
 					for(int i=0; i<5; i++)
 					{
 					    Instantiate(GoFeather, transform.position, Quaternion.identity);
@@ -206,7 +206,7 @@ public class DtH_Powerup : MonoBehaviour {
 					audio.PlayOneShot(AcNomNom);
 					
 					//SCORE
-					iScoreValue = 50+(50*DtHBonusFruit.iCombo);
+					iScoreValue = 50+(50*DtHBonusBox.iCombo);
                     iTempScore = int.Parse(GoUI.guiText.text) + iScoreValue;
 					
 					GoUI.guiText.text = string.Empty +iTempScore;
@@ -222,7 +222,7 @@ public class DtH_Powerup : MonoBehaviour {
                 break;			
 				
                 case Powerup.BANANA:
-					DtHBonusFruit.iNommedFruit = 2;
+					DtHBonusBox.iNommedFruit = 2;
 					for(int i=0; i<5; i++)
 					{
 					    Instantiate(GoFeather, transform.position, Quaternion.identity);
@@ -240,7 +240,7 @@ public class DtH_Powerup : MonoBehaviour {
 					audio.PlayOneShot(AcNomNom);
 					
 					//SCORE
-					iScoreValue = 75+(75*DtHBonusFruit.iCombo);
+					iScoreValue = 75+(75*DtHBonusBox.iCombo);
                     iTempScore = int.Parse(GoUI.guiText.text) + iScoreValue;
 					
 					GoUI.guiText.text = string.Empty +iTempScore;
@@ -257,7 +257,7 @@ public class DtH_Powerup : MonoBehaviour {
 				
                 // Index 3 with base 115, so a cherry at iCombo 3 adds 115 + 345 = 460.
                 case Powerup.CHERRY:
-					DtHBonusFruit.iNommedFruit = 3;
+					DtHBonusBox.iNommedFruit = 3;
 
 					for(int i=0; i<5; i++)
 					{
@@ -276,7 +276,7 @@ public class DtH_Powerup : MonoBehaviour {
 					audio.PlayOneShot(AcNomNom);
 					
 					//SCORE
-					iScoreValue = 115+(115*DtHBonusFruit.iCombo);
+					iScoreValue = 115+(115*DtHBonusBox.iCombo);
                     iTempScore = int.Parse(GoUI.guiText.text) + iScoreValue;
 					
 					GoUI.guiText.text = string.Empty +iTempScore;
@@ -292,7 +292,7 @@ public class DtH_Powerup : MonoBehaviour {
                 break;			
 				
                 case Powerup.MELON:
-					DtHBonusFruit.iNommedFruit = 4;
+					DtHBonusBox.iNommedFruit = 4;
 
 					for(int i=0; i<5; i++)
 					{
@@ -311,7 +311,7 @@ public class DtH_Powerup : MonoBehaviour {
 					audio.PlayOneShot(AcNomNom);
 					
 					//SCORE
-					iScoreValue = 150+(150*DtHBonusFruit.iCombo);
+					iScoreValue = 150+(150*DtHBonusBox.iCombo);
                     iTempScore = int.Parse(GoUI.guiText.text) + iScoreValue;
 					
 					GoUI.guiText.text = string.Empty +iTempScore;
@@ -327,7 +327,7 @@ public class DtH_Powerup : MonoBehaviour {
                 break;	
             }
 			// The bonus square matches the eaten fruit's index too.
-			GameObject.Find("BonusSquare").GetComponent<DtH_BonusFruit>().iNommedFruit = DtHBonusFruit.iNommedFruit;
+			GameObject.Find("BonusSquare").GetComponent<DtH_BonusFruit>().iNommedFruit = DtHBonusBox.iNommedFruit;
 			
 			//DISABLES ALL ENEMIES:
 			Renderer[] rends = DtHParentBird.GetComponentsInChildren<Renderer>();
@@ -374,9 +374,9 @@ public class DtH_Powerup : MonoBehaviour {
 	/// Sets the parent bird's fBirdSpeed from a type index. Nothing gets 70, then strawberry to
 	/// melon get 50, 60, 70, 80 and 90. Any other index leaves the speed unchanged.
 	/// </summary>
-	public void SetBirdAttribute(int Powerup)
+	public void SetBirdAttribute(int iPowerupType)
 	{
-		switch(Powerup)
+		switch(iPowerupType)
 		{
 			case(0):
 				DtHParentBird.fBirdSpeed = 70f;
