@@ -481,8 +481,7 @@ public class DtH_Flybird : MonoBehaviour
 
     public int GetCurrentBirdCount()
     {
-        int iCurrentBirdCount = GameObject.FindGameObjectsWithTag("Flybird").Length;
-        return iCurrentBirdCount;
+        return GameObject.FindGameObjectsWithTag("Flybird").Length;
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ public class DtH_GameUI : MonoBehaviour {
 		iBanana=PlayerPrefs.GetInt("BANANA");
 		iCherry=PlayerPrefs.GetInt("CHERRY");
 		iMelon=PlayerPrefs.GetInt("MELON");
-		iGUITextInitFontSize=guiText.guiText.fontSize;
+		iGUITextInitFontSize=guiText.fontSize;
 		DtHHenryAttributes=GameObject.Find("HenryPivot").GetComponent<DtH_Henry>();
 		Application.targetFrameRate=60;
 	}
@@ -51,12 +51,12 @@ public class DtH_GameUI : MonoBehaviour {
 		// captured.
 		yield return new WaitForSeconds(1.0f);
 		StopCoroutine("CaPulseText");
-		guiText.guiText.fontSize=iGUITextInitFontSize;
+		guiText.fontSize=iGUITextInitFontSize;
 	}
 
 	void Start () {
 		fPoints=0;
-		guiText.text=""+fPoints.ToString("f0");
+		guiText.text=fPoints.ToString("f0");
 		guiText.transform.position=new Vector2(0.5f,0.9f);
 	}
 
@@ -69,8 +69,8 @@ public class DtH_GameUI : MonoBehaviour {
 		while (iPulseSize >= 50){
 			iPulseSize -= 5;
 			if(Time.frameCount%2==0){
-				guiText.guiText.transform.localScale=new Vector3(iPulseSize,iPulseSize,iPulseSize);
-				guiText.guiText.fontSize=iPulseSize;
+				guiText.transform.localScale=new Vector3(iPulseSize,iPulseSize,iPulseSize);
+				guiText.fontSize=iPulseSize;
 			}
 			yield return null; 
 		}

@@ -77,12 +77,12 @@ public class DtH_Henry : MonoBehaviour
         // AudioSource.volume, so 50 gives 0.5.
         fMusicVolume = 0.01f * PlayerPrefs.GetFloat("Music Volume");
         audio.volume = fMusicVolume;
-        RpHenry = transform.Find("Henry").GetComponent("RagePixelSprite") as IRagePixel;
-        RpHenryEyes = transform.Find("Eyes").GetComponent("RagePixelSprite") as IRagePixel;
+        RpHenry = transform.Find("Henry").GetComponent<RagePixelSprite>();
+        RpHenryEyes = transform.Find("Eyes").GetComponent<RagePixelSprite>();
 
         if (GameObject.Find("MusicBox"))
         {
-            MbMusicSwitch = GameObject.Find("MusicBox").GetComponent("DtH_MusicBox") as DtH_MusicBox;
+            MbMusicSwitch = GameObject.Find("MusicBox").GetComponent<DtH_MusicBox>();
         }
 
         v3HenryPos = transform.position;
@@ -98,7 +98,7 @@ public class DtH_Henry : MonoBehaviour
 
     void OnTriggerEnter(Collider col)
     {
-        if (col.collider.tag == "MainFinger")
+        if (col.tag == "MainFinger")
         {
             bGameOver = true;
         }
@@ -122,7 +122,7 @@ public class DtH_Henry : MonoBehaviour
                     {
                         // The collider is switched off in STANDING, GROW and GAMEOVER, so it is
                         // switched back on before a touch can end the round.
-                        GetComponent<BoxCollider>().collider.enabled = true;
+                        GetComponent<BoxCollider>().enabled = true;
                         bStartSwitch = true;
                         state = HenryState.CATCH;
                         RpHenry.PlayNamedAnimation(state.ToString());
@@ -136,7 +136,7 @@ public class DtH_Henry : MonoBehaviour
             {
                 if (!bGameOver)
                 {
-                    GetComponent<BoxCollider>().collider.enabled = true;
+                    GetComponent<BoxCollider>().enabled = true;
                     state = HenryState.CATCH;
                     if (bCurrentNommed)
                     {
@@ -181,7 +181,7 @@ public class DtH_Henry : MonoBehaviour
             {
                 if (!bGameOver)
                 {
-                    GetComponent<BoxCollider>().collider.enabled = true;
+                    GetComponent<BoxCollider>().enabled = true;
                     bStartSwitch = true;
                     state = HenryState.CATCH;
                     RpHenry.PlayNamedAnimation(state.ToString());
@@ -235,7 +235,7 @@ public class DtH_Henry : MonoBehaviour
         switch (state)
         {
             case HenryState.STANDING:
-                GetComponent<BoxCollider>().collider.enabled = false;
+                GetComponent<BoxCollider>().enabled = false;
                 transform.position = v3HenryPos;
                 break;
             case HenryState.CATCH:
@@ -246,7 +246,7 @@ public class DtH_Henry : MonoBehaviour
                 if (bIsHappy)
                 {
                     RpHenryEyes.PlayNamedAnimation("LOVE");
-                    GoMainFinger.GetComponent<BoxCollider>().collider.enabled = false;
+                    GoMainFinger.GetComponent<BoxCollider>().enabled = false;
                     fHenryHappySpeed = fHenryHappyPowerupSpeed;
 
                 }
@@ -257,7 +257,7 @@ public class DtH_Henry : MonoBehaviour
                 else
                 {
                     RpHenryEyes.PlayNamedAnimation("CATCH");
-                    GoMainFinger.GetComponent<BoxCollider>().collider.enabled = true;
+                    GoMainFinger.GetComponent<BoxCollider>().enabled = true;
                     fHenryHappySpeed = fHenryHappyInitSpeed;
                 }
 
@@ -309,7 +309,7 @@ public class DtH_Henry : MonoBehaviour
                 Grow();
                 break;
             case HenryState.GAMEOVER:
-                GetComponent<BoxCollider>().collider.enabled = false;
+                GetComponent<BoxCollider>().enabled = false;
                 bGameOver = true;
                 GoMainFinger.GetComponent<DtH_Mainbrain>().bGameOver = true;
                 break;
@@ -370,7 +370,7 @@ public class DtH_Henry : MonoBehaviour
             RpHenryEyes.SetTintColor(Color.Lerp(CNormal, CAngry, (fAngryLimit - transform.localScale.x) / (fAngryLimit - fHenryGrowLimit)));
         }
 
-        GetComponent<BoxCollider>().collider.enabled = false;
+        GetComponent<BoxCollider>().enabled = false;
         v3HenryCurrentScale = v3HenryBaseScale;
         transform.localScale += v3HenryScaleStep * Time.deltaTime * fComboScaleCount;
         // Shakes sideways around the last chase position, with an amplitude equal to the current x

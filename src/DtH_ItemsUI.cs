@@ -105,9 +105,9 @@ public class DtH_ItemsUI : MonoBehaviour {
 	private void Start() 
 	{
         // GetInt returns 0 when the key was never written, so a new player starts with no fruit.
-        fStrawberry = Mathf.RoundToInt(PlayerPrefs.GetInt("STRAWBERRY"));
-        fGrape = Mathf.RoundToInt(PlayerPrefs.GetInt("GRAPE"));
-        fBanana = Mathf.RoundToInt(PlayerPrefs.GetInt("BANANA"));
+        fStrawberry = PlayerPrefs.GetInt("STRAWBERRY");
+        fGrape = PlayerPrefs.GetInt("GRAPE");
+        fBanana = PlayerPrefs.GetInt("BANANA");
 
         // Each cost starts at its configured base raised for the saved level, base × (1 + factor ×
         // n(n+1)/2); the base fields stay untouched so later price steps can scale from them.
@@ -140,8 +140,8 @@ public class DtH_ItemsUI : MonoBehaviour {
 
 		// Back and Save sit one button height above the tooltip bar. Their width is a quarter of
 		// iButtonWidth, 100 px at the default 400.
-		rBack = new Rect(Screen.width * 0.45f - (iButtonWidth * 0.5f), Screen.height * 0.99f - (iButtonheight * 2), (float)iButtonWidth * 0.25f, iButtonheight);
-		rSave = new Rect(Screen.width * 0.75f - (iButtonWidth * 0.5f), Screen.height * 0.99f - (iButtonheight * 2), (float)iButtonWidth * 0.25f, iButtonheight);
+		rBack = new Rect(Screen.width * 0.45f - (iButtonWidth * 0.5f), Screen.height * 0.99f - (iButtonheight * 2), iButtonWidth * 0.25f, iButtonheight);
+		rSave = new Rect(Screen.width * 0.75f - (iButtonWidth * 0.5f), Screen.height * 0.99f - (iButtonheight * 2), iButtonWidth * 0.25f, iButtonheight);
 
 		// The stored volume is on a 0–100 scale; 0.01 turns it into the 0–1 range
 		// AudioSource.volume expects.
@@ -422,10 +422,8 @@ public class DtH_ItemsUI : MonoBehaviour {
             if(GUI.Button(rSave, new GUIContent("Save", "SAVE YOUR CHANGES"), "styleMenu"))
             {
                 // Volumes are rounded to whole numbers before they are stored.
-                float _sound = Mathf.Round(fSoundVal);
-                float _music = Mathf.Round(fMusicVal);
-                PlayerPrefs.SetFloat("Sound Volume", _sound);
-                PlayerPrefs.SetFloat("Music Volume", _music);
+                PlayerPrefs.SetFloat("Sound Volume", Mathf.Round(fSoundVal));
+                PlayerPrefs.SetFloat("Music Volume", Mathf.Round(fMusicVal));
                 // The fruit left and the levels bought are stored, so Start reads them back.
                 PlayerPrefs.SetInt("STRAWBERRY", Mathf.RoundToInt(fStrawberry));
                 PlayerPrefs.SetInt("GRAPE", Mathf.RoundToInt(fGrape));

@@ -58,7 +58,7 @@ public class DtH_Mainbrain : MonoBehaviour
 
     void Start()
     {
-        Henry = GameObject.Find("HenryPivot").GetComponent("DtH_Henry") as DtH_Henry;
+        Henry = GameObject.Find("HenryPivot").GetComponent<DtH_Henry>();
         GoInsti.SetActive(false);
         GoCanvasRecord.SetActive(false);
         GoCanvasScore.SetActive(false);
@@ -82,7 +82,7 @@ public class DtH_Mainbrain : MonoBehaviour
                 // Began frame is skipped.
                 if (Input.touchCount > 0 && Input.GetTouch(0).phase >= TouchPhase.Moved)
                 {
-                    Vector2 v = (Vector2)Input.GetTouch(0).position;
+                    Vector2 v = Input.GetTouch(0).position;
                     Vector3 v3Position = new Vector3(v.x, v.y, fDist);
                     transform.position = Camera.main.ScreenToWorldPoint(v3Position);
                 }
@@ -106,8 +106,7 @@ public class DtH_Mainbrain : MonoBehaviour
 
             foreach (GameObject go in GoBirds)
             {
-                DtH_Flybird flybird = go.GetComponent("DtH_Flybird") as DtH_Flybird;
-                flybird.OnGameOver();
+                go.GetComponent<DtH_Flybird>().OnGameOver();
             }
             iStrawberry = PlayerPrefs.GetInt("STRAWBERRY");
             iGrape = PlayerPrefs.GetInt("GRAPE");
@@ -148,7 +147,7 @@ public class DtH_Mainbrain : MonoBehaviour
     /// </summary>
     void OnTriggerStay(Collider col)
     {
-        if (col.collider.tag == "Henry")
+        if (col.tag == "Henry")
         {
             Henry.IsAngry();
         }
@@ -156,7 +155,7 @@ public class DtH_Mainbrain : MonoBehaviour
 
     void OnTriggerExit(Collider col)
     {
-        if (col.collider.tag == "Henry")
+        if (col.tag == "Henry")
         {
             Henry.IsNotAngry();
         }

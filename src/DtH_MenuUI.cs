@@ -105,14 +105,14 @@ public class DtH_MenuUI : MonoBehaviour {
 			{
 				// The back image follows the pointer inversely: a higher pointer moves the image
 				// up. The offset is the texture height in pixels.
-				fMouseY = -Input.mousePosition.y + T2HenryBack.height*1;
+				fMouseY = -Input.mousePosition.y + T2HenryBack.height;
 			}
 		}
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WP8Player || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			if((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved) ||(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began))
 			{	
-		    	fMouseY = -Input.GetTouch(0).position.y + T2HenryBack.height*1;		
+		    	fMouseY = -Input.GetTouch(0).position.y + T2HenryBack.height;		
 			}    
 		}
 		

@@ -192,20 +192,18 @@ public class DtH_OptionsUI : MonoBehaviour {
 		}
 		
 		
-		float fMusicValRound = Mathf.Round(fMusicVal);
 		// Music volume is written on every OnGUI pass, so it persists even without Save. Only
 		// sound volume waits for the Save button.
-		PlayerPrefs.SetFloat("Music Volume", fMusicValRound);	
+		PlayerPrefs.SetFloat("Music Volume", Mathf.Round(fMusicVal));	
 		
 		
 		if(bSave == false)
 		{
 			if(GUI.Button(rSave,new GUIContent("Save","SAVE YOUR CHANGES"),"styleMenu"))
 			{
-				float fSoundValRound = Mathf.Round(fSoundVal);
 				// Saves the rounded value so that it compares equal to the rounded slider value on
 				// the next load.
-				PlayerPrefs.SetFloat("Sound Volume", fSoundValRound);
+				PlayerPrefs.SetFloat("Sound Volume", Mathf.Round(fSoundVal));
 				
 				bSave = true;
 				audio.PlayOneShot(AcMouseClick);

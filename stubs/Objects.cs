@@ -61,7 +61,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component => lComponents.OfType<T>().FirstOrDefault();
-		public Component GetComponent(string type) => lComponents.FirstOrDefault(c => c.GetType().Name == type);
 		public T GetComponentInChildren<T>() where T : Component => GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>() where T : Component =>
 			Tree().Where(g => g.activeInHierarchy).SelectMany(g => g.lComponents.OfType<T>()).ToArray();
@@ -96,10 +95,8 @@ namespace UnityEngine
 		public string tag { get => go.tag; set => go.tag = value; }
 		public AudioSource audio => go.audio;
 		public Renderer renderer => go.renderer;
-		public Collider collider => go.collider;
 		public GUIText guiText => go.guiText;
 		public T GetComponent<T>() where T : Component => go.GetComponent<T>();
-		public Component GetComponent(string type) => go.GetComponent(type);
 		public T GetComponentInChildren<T>() where T : Component => go.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>() where T : Component => go.GetComponentsInChildren<T>();
 	}
