@@ -47,12 +47,12 @@ public class DtH_pFrozenBirds : MonoBehaviour {
 				Flyer.SetFreezeOn();
 			}
 			Flyer.state = DtH_Flybird.WalkingState.Standing;
-			IRagePixel A = B.GetComponent<RagePixelSprite>();
-			A.SetTintColor(new Color(0,1,1));
+			IRagePixel RpBird = B.GetComponent<RagePixelSprite>();
+			RpBird.SetTintColor(new Color(0,1,1));
 		}
 		foreach(GameObject W in GoBirdWings) {
-			IRagePixel A = W.GetComponent<RagePixelSprite>();
-			A.SetTintColor(new Color(0,1,1));
+			IRagePixel RpWing = W.GetComponent<RagePixelSprite>();
+			RpWing.SetTintColor(new Color(0,1,1));
 		}
 
 		// Hack because pFrozenBirds prefabs have odd rotation for some reason.
@@ -81,25 +81,25 @@ public class DtH_pFrozenBirds : MonoBehaviour {
 				DtH_Flybird Flyer = B.GetComponent<DtH_Flybird>();
 				Flyer.SetFreezeOff();
 				Flyer.state = Flyer.TempState;
-				IRagePixel A = B.GetComponent<RagePixelSprite>();
-				A.SetTintColor(Color.white);
+				IRagePixel RpBird = B.GetComponent<RagePixelSprite>();
+				RpBird.SetTintColor(Color.white);
 				// Flight resumes with the day or night animation that matches the current time.
 				if(DnTime.bDay) {
-					A.PlayNamedAnimation("FLY",false);
+					RpBird.PlayNamedAnimation("FLY",false);
 				}
 				else {
-					A.PlayNamedAnimation("BATFLY",false);
+					RpBird.PlayNamedAnimation("BATFLY",false);
 				}
 			}
 			foreach(GameObject W in GoBirdWings) {
 				if(!W) { continue; }
-				IRagePixel A = W.GetComponent<RagePixelSprite>();
-				A.SetTintColor(Color.white);
+				IRagePixel RpWing = W.GetComponent<RagePixelSprite>();
+				RpWing.SetTintColor(Color.white);
 				if(DnTime.bDay) {
-					A.PlayNamedAnimation("FLY",false);
+					RpWing.PlayNamedAnimation("FLY",false);
 				}
 				else {
-					A.PlayNamedAnimation("BATFLY",false);
+					RpWing.PlayNamedAnimation("BATFLY",false);
 				}
 			}
 			Destroy(gameObject);

@@ -1,4 +1,4 @@
-// Jobs 8 to 19: the game scene, its birds, fruit, bonus box, power-ups, sky, debug readout, ad and lines.
+// The game scene, its birds, fruit, bonus box, power-ups, sky, debug readout, ad and lines.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 1 to 7: intro, profile, menu, options, upgrades, credits and profile, music.
+// The intro, profile, menu, options, upgrades, credits and profile, music.
 using UnityEngine;
 using Xunit;
 
