@@ -112,19 +112,22 @@ public class DtH_ItemsUI : MonoBehaviour {
         // Each cost starts at its configured base raised for the saved level, base × (1 + factor ×
         // n(n+1)/2); the base fields stay untouched so later price steps can scale from them.
         iGroup1Level = PlayerPrefs.GetInt("iGroup1Level");
-        fGroup1Strawberry = iInitGroup1Strawberry * (1 + fGroup1UpgradeFactor * iGroup1Level * (iGroup1Level + 1) / 2);
-        fGroup1Grape = iInitGroup1Grape * (1 + fGroup1UpgradeFactor * iGroup1Level * (iGroup1Level + 1) / 2);
-        fGroup1Banana = iInitGroup1Banana * (1 + fGroup1UpgradeFactor * iGroup1Level * (iGroup1Level + 1) / 2);
+        float fGroup1Raise = 1 + fGroup1UpgradeFactor * iGroup1Level * (iGroup1Level + 1) / 2;
+        fGroup1Strawberry = iInitGroup1Strawberry * fGroup1Raise;
+        fGroup1Grape = iInitGroup1Grape * fGroup1Raise;
+        fGroup1Banana = iInitGroup1Banana * fGroup1Raise;
 
         iGroup2Level = PlayerPrefs.GetInt("iGroup2Level");
-        fGroup2Strawberry = iInitGroup2Strawberry * (1 + fGroup2UpgradeFactor * iGroup2Level * (iGroup2Level + 1) / 2);
-        fGroup2Grape = iInitGroup2Grape * (1 + fGroup2UpgradeFactor * iGroup2Level * (iGroup2Level + 1) / 2);
-        fGroup2Banana = iInitGroup2Banana * (1 + fGroup2UpgradeFactor * iGroup2Level * (iGroup2Level + 1) / 2);
+        float fGroup2Raise = 1 + fGroup2UpgradeFactor * iGroup2Level * (iGroup2Level + 1) / 2;
+        fGroup2Strawberry = iInitGroup2Strawberry * fGroup2Raise;
+        fGroup2Grape = iInitGroup2Grape * fGroup2Raise;
+        fGroup2Banana = iInitGroup2Banana * fGroup2Raise;
 
         iGroup3Level = PlayerPrefs.GetInt("iGroup3Level");
-        fGroup3Strawberry = iInitGroup3Strawberry * (1 + fGroup3UpgradeFactor * iGroup3Level * (iGroup3Level + 1) / 2);
-        fGroup3Grape = iInitGroup3Grape * (1 + fGroup3UpgradeFactor * iGroup3Level * (iGroup3Level + 1) / 2);
-        fGroup3Banana = iInitGroup3Banana * (1 + fGroup3UpgradeFactor * iGroup3Level * (iGroup3Level + 1) / 2);
+        float fGroup3Raise = 1 + fGroup3UpgradeFactor * iGroup3Level * (iGroup3Level + 1) / 2;
+        fGroup3Strawberry = iInitGroup3Strawberry * fGroup3Raise;
+        fGroup3Grape = iInitGroup3Grape * fGroup3Raise;
+        fGroup3Banana = iInitGroup3Banana * fGroup3Raise;
 
         // The header is centred horizontally, 1% below the top edge, at the texture's own size.
         rHeaderBar = new Rect(Screen.width * 0.5f - T2HeaderBar.width * 0.5f, Screen.height * 0.01f, T2HeaderBar.width, T2HeaderBar.height);
